@@ -1,0 +1,6 @@
+namespace Core.Maui;
+
+public interface INotificationActionService
+{
+    void TriggerAction(string? action);
+}
