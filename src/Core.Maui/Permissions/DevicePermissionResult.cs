@@ -1,0 +1,3 @@
+namespace Core.Maui.Permissions;
+
+public sealed record DevicePermissionResult(DevicePermissionKind Kind, DevicePermissionState State);
