@@ -1,5 +1,5 @@
 // Stand-in for the Core API server: the login endpoint over the API keys and users of accounts.json
-// beside the program.
+// beside the program, and, standing in for Google's sign-in, a page that signs a known user in.
 using System.Security.Cryptography;
 using System.Text.Json;
 using Core.Contracts;
@@ -34,6 +34,18 @@ public static class CoreApiServer
             }
 
             return Results.Ok(new LoginResponse(NewToken(), new LoginUser(user.Email, user.Name, user.UserType)));
+        });
+
+        // Google's sign-in page: a known user is sent on to the app's callback with a token in the fragment.
+        app.MapGet("mobileauth/google", (string email, string callback) =>
+        {
+            var user = FindUser(accounts, email);
+            if (user is null)
+            {
+                return Results.StatusCode(StatusCodes.Status403Forbidden);
+            }
+
+            return Results.Redirect($"{callback}#access_token={NewToken()}&name={Uri.EscapeDataString(user.Name)}&email={Uri.EscapeDataString(user.Email)}");
         });
 
         return app;
