@@ -6,8 +6,9 @@ using Microsoft.AspNetCore.Builder;
 namespace Core.Maui.Tests;
 
 /// <summary>
-/// The device stand-in and the Core API stand-in on a free loopback port, shared by the tests that use
-/// them; they run one at a time since MAUI's Application.Current and Essentials are process-wide.
+/// The Core API stand-in on a free loopback port, shared by the tests of the device collection. Those
+/// run one at a time, since MAUI's Application.Current and the device stand-in are process-wide; each
+/// installs the device it needs.
 /// </summary>
 public sealed class DeviceFixture : IAsyncLifetime
 {
@@ -17,7 +18,6 @@ public sealed class DeviceFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        SimulatedDevice.Install();
         await _server.StartAsync();
         Environment.SetEnvironmentVariable("CORE_API_BASE_URL", ApiUrl);
     }
@@ -31,6 +31,7 @@ public sealed class DeviceFixture : IAsyncLifetime
     public MauiApp CreateDriverApp()
     {
         Routing.UnRegisterRoute("forgot-password");
+        SimulatedDevice.Install();
         return MauiProgram.CreateMauiApp();
     }
 }
