@@ -7,13 +7,13 @@ public sealed class PushNotificationHandlerOptions
     public string AlertTitle
     {
         get;
-        init;
+        set;
     } = "Notification";
 
     public string DefaultRoute
     {
         get;
-        init;
+        set;
     } = "//DashboardPage";
 }
 

@@ -1,10 +1,14 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
+[assembly: Microsoft.Maui.Controls.Xaml.XamlResourceId("Core.Maui.Resources.Themes.Generated.Semantic.xaml", "Resources/Themes/Generated/Semantic.xaml", typeof(__XamlGeneratedCode__.__TypeE67E10C4612525DF))]
+
 namespace __XamlGeneratedCode__
 {
 	public partial class __TypeE67E10C4612525DF : ResourceDictionary
 	{
+		public __TypeE67E10C4612525DF() => InitializeComponent();
+
 		private void InitializeComponent()
 		{
 			// Each colour token gets a solid brush under "brush.<key>" that resolves the colour as a static resource.
