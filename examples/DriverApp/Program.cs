@@ -50,8 +50,9 @@ public static class Program
 
     public static Task OnUiThread(Func<Task> work) => Dispatcher.GetForCurrentThread()!.DispatchAsync(work);
 
-    /// <summary>Opens the app's window, as the platform does at launch.</summary>
-    public static void Start(MauiApp app) => app.Services.GetRequiredService<IApplication>().CreateWindow(null);
+    /// <summary>Opens the app's window and shows it on the screen, as the platform does at launch.</summary>
+    public static void Start(MauiApp app) =>
+        SimulatedScreen.Show((Window)app.Services.GetRequiredService<IApplication>().CreateWindow(null));
 
     public static async Task SignIn(string email, string password)
     {
