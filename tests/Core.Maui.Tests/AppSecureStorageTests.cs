@@ -56,15 +56,16 @@ public class AppSecureStorageTests
     }
 
     [Fact]
-    public async Task On_mac_catalyst_with_entitlement_secure_storage_comes_first_and_the_copy_backs_it()
+    public async Task On_mac_catalyst_with_entitlement_secure_storage_alone_holds_the_value()
     {
         SimulatedDevice.Install(platform: DevicePlatform.MacCatalyst);
 
         await AppSecureStorage.SetAsync("token", "abc");
+        Assert.Equal("abc", await SecureStorage.Default.GetAsync("token"));
+        Assert.False(Preferences.Default.ContainsKey("secure:token"));
+        Assert.False(Preferences.Default.ContainsKey(KeyRegistry));
+
         await SecureStorage.Default.SetAsync("token", "rotated");
         Assert.Equal("rotated", await AppSecureStorage.GetAsync("token"));
-
-        SecureStorage.Default.Remove("token");
-        Assert.Equal("abc", await AppSecureStorage.GetAsync("token"));
     }
 }

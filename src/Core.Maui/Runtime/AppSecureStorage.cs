@@ -67,14 +67,17 @@ public static class AppSecureStorage
             try
             {
                 await SecureStorage.Default.SetAsync(key, value);
+                // Secure storage took the value: an earlier preferences copy would be a stale plaintext secret.
+                Preferences.Default.Remove(StorageKey(key));
+                RemoveFallbackKey(key);
+                return;
             }
             catch
             {
                 // MissingEntitlement can reach the Objective-C exception handler before managed catch runs.
             }
 
-            // On Mac Catalyst the value is also written to preferences even when secure storage
-            // succeeded, so GetAsync can fall back to it.
+            // Only when secure storage failed is the value written to preferences, so GetAsync can fall back to it.
             Preferences.Default.Set(StorageKey(key), value);
             // Registers the key so RemoveAll can find this copy later.
             AddFallbackKey(key);
