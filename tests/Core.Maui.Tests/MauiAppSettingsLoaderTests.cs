@@ -50,6 +50,6 @@ public class MauiAppSettingsLoaderTests : IDisposable
 
         Assert.Equal((null, "none", null, "none"), (settings.BaseUrl, settings.BaseUrlSource, settings.ApiKey, settings.ApiKeySource));
         Assert.DoesNotContain("missing.json", settings.AppliedFiles);
-        Assert.Contains("other.json", settings.AppliedFiles);
+        Assert.DoesNotContain("other.json", settings.AppliedFiles);
     }
 }

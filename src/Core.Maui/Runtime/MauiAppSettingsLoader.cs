@@ -72,12 +72,13 @@ public static class MauiAppSettingsLoader
         try
         {
             using var stream = Microsoft.Maui.Storage.FileSystem.OpenAppPackageFileAsync(fileName).GetAwaiter().GetResult();
-            appliedFiles.Add(fileName);
             using var doc = JsonDocument.Parse(stream);
             if (!doc.RootElement.TryGetProperty(sectionName, out var opts))
             {
                 return;
             }
+
+            appliedFiles.Add(fileName);
 
             if (opts.TryGetProperty("BaseUrl", out var b))
             {
