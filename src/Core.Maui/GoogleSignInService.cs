@@ -31,8 +31,8 @@ public class GoogleSignInService(ICoreLoggerFactory loggerFactory) : IGoogleSign
             try
             {
                 Console.WriteLine("New message received");
-                Uri uri2 = new Uri(authenticationResult);
-                var queryDictionary = System.Web.HttpUtility.ParseQueryString(uri2.Fragment.TrimStart('#'));
+                Uri resultUri = new Uri(authenticationResult);
+                var queryDictionary = System.Web.HttpUtility.ParseQueryString(resultUri.Fragment.TrimStart('#'));
                 var token = queryDictionary["access_token"];
                 var name = queryDictionary["name"];
                 var email = queryDictionary["email"];
