@@ -9,8 +9,7 @@ public class BiometricAuthenticationService : IBiometricAuthenticationService
     {
         // Alternative authentication is off here, so this reports only whether biometrics
         // themselves can be used.
-        bool isAvailable = await CrossFingerprint.Current.IsAvailableAsync(allowAlternativeAuthentication: false);
-        return isAvailable;
+        return await CrossFingerprint.Current.IsAvailableAsync(allowAlternativeAuthentication: false);
     }
 
     public async Task<BiometricAuthenticationResult> AuthenticateAsync(string title, string message)

@@ -1,4 +1,3 @@
-using Core.Maui.Notifications;
 using Microsoft.Maui.ApplicationModel;
 
 namespace Core.Maui.Notifications;
